@@ -371,5 +371,8 @@ namespace EXCEL_SQL
         internal Microsoft.Office.Tools.Ribbon.RibbonComboBox dateIndentBox;
         internal Microsoft.Office.Tools.Ribbon.RibbonComboBox dateFormatBox;
         internal Microsoft.Office.Tools.Ribbon.RibbonLabel label1;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton openSqlEditor;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonLogo;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonGarrazo;
     }
 }
