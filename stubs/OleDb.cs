@@ -53,7 +53,7 @@ namespace System.Data.OleDb
             for (int c = 0; c < count; c++)
             {
                 object[] values = rows.Skip(1).Select(r => r[c]).Where(v => v != null).ToArray();
-                string type = values.Length > 0 && values.All(v => v is double) ? "REAL" : values.Length > 0 && values.All(v => v is DateTime) ? "DATETIME" : "TEXT";
+                string type = values.Length > 0 && values.All(v => v is double) ? "DOUBLE" : values.Length > 0 && values.All(v => v is DateTime) ? "DATETIME" : "TEXT";
                 string column = rows[0][c]?.ToString() ?? "";
                 columns[c] = "[" + (column.Length == 0 ? "F" + (c + 1) : column) + "] " + type;
             }
