@@ -180,14 +180,13 @@ namespace EXCEL_SQL
                 SQL_Custom_Functions.function_call resultFunc = new SQL_Custom_Functions.function_call();
                 foreach (string customFunctionCall in customFunctionCalls)
                 {
-                    // The flag records whether the call resolved in the previous iteration had a
-                    // function, so a recognized call following a recognized one aborts the whole
-                    // query with null.
+                    // The flag records whether an earlier call resolved to a function, so a
+                    // second recognized call aborts the whole query with null.
                     bool functionAlreadyFound = resultFunc.function != null;
 
-                    resultFunc = SQL_Custom_Functions.GetCustomFunction(customFunctionCall);
+                    SQL_Custom_Functions.function_call call = SQL_Custom_Functions.GetCustomFunction(customFunctionCall);
 
-                    if (resultFunc.function != null) {
+                    if (call.function != null) {
                         if (functionAlreadyFound)
                         {
                             MessageBox.Show("You can only use one Custom function.", "ERROR", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -197,11 +196,12 @@ namespace EXCEL_SQL
                         // The call text inside the query is replaced by its raw parameter string,
                         // leaving the function to be applied to the rows later in
                         // WriteResultToSheet.
+                        resultFunc = call;
                         query = query.Replace(customFunctionCall, resultFunc.paramsString);
                     }
                 }
 
-                // customFunction receives the result for the last call handled in the loop.
+                // customFunction receives the recognized call, or an empty one when none was.
                 customFunction = resultFunc;
             }
             else
@@ -416,6 +416,10 @@ namespace EXCEL_SQL
                     }
                     cnt++;
                 }
+
+                // Without headers a query that returns no rows leaves nothing to write.
+                if (result.Count == 0)
+                    return;
 
                 // A rectangular array lets the whole result go into the range with one Value2
                 // assignment instead of one COM call per cell.

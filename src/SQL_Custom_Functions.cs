@@ -332,6 +332,9 @@ namespace EXCEL_SQL
             {
                 // error did not contain only numers show message
                 MessageBox.Show("The input table to COR can only contain numbers");
+                // return failure
+                output.success = false;
+                return output;
             }
             // Worksheet cells are 1-based while the result array is 0-based, so result row 0
             // appears in worksheet row 1. The header row therefore spans Cells[1,1] to
@@ -425,6 +428,9 @@ namespace EXCEL_SQL
             {
                 // error did not contain only numers show message
                 MessageBox.Show("The input table to COV can only contain numbers");
+                // return failure
+                output.success = false;
+                return output;
             }
             if (input.headers)
             {
@@ -471,23 +477,22 @@ namespace EXCEL_SQL
             int ignoreHeader = input.headers ? 1 : 0;
             // Create a matrix from the input table.
             double[,] A = new double[input.arr.GetLength(0) - ignoreHeader, input.arr.GetLength(1)];
-            // With headers, the first table row is skipped but every column is kept, so headers
-            // here mean a header row only. A 4-row, 3-column table with headers gives a 3 x 3
-            // matrix A.
-            for (int i = ignoreHeader; i < input.arr.GetLength(0); i++)
-            {
-                for (int j = 0; j < input.arr.GetLength(1); j++)
-                {
-                    // The cast unboxes the cell, so it succeeds only for a boxed double. Because
-                    // it runs before the try below, an InvalidCastException from a non-double cell
-                    // leaves this method instead of reaching the Cholesky message.
-                    A[i - ignoreHeader, j] = (double)input.arr[i, j];
-                }
-            }
-            // The squareness test throws into the same catch as any failure inside
-            // CholeskyInverse, so both are reported through one message box and a false success.
+            // The cast below, the squareness test and CholeskyInverse throw into the same catch,
+            // so all are reported through one message box and a false success.
             try
             {
+                // With headers, the first table row is skipped but every column is kept, so headers
+                // here mean a header row only. A 4-row, 3-column table with headers gives a 3 x 3
+                // matrix A.
+                for (int i = ignoreHeader; i < input.arr.GetLength(0); i++)
+                {
+                    for (int j = 0; j < input.arr.GetLength(1); j++)
+                    {
+                        // The cast unboxes the cell, so it succeeds only for a boxed double; a
+                        // text or empty cell ends in the Cholesky message.
+                        A[i - ignoreHeader, j] = (double)input.arr[i, j];
+                    }
+                }
                 //check if the input is square
                 if (A.GetLength(0) != A.GetLength(1)) throw new Exception("The Matrix is not square.");
                 //Compute the inverse using the cholesky decoemposition
@@ -520,8 +525,8 @@ namespace EXCEL_SQL
                 // return failure
                 output.success = false;
             }
-            // When the squareness test or CholeskyInverse throws, result is still null and nothing
-            // has been written to the worksheet.
+            // When the cast, the squareness test or CholeskyInverse throws, result is still null
+            // and nothing has been written to the worksheet.
             return output;
         }
 
@@ -534,7 +539,8 @@ namespace EXCEL_SQL
         {
             // true if working properly, false if not
             function_output output = new function_output();
-            // Success starts true and is cleared only when the parameter count is wrong. A query
+            // Success starts true and is cleared when the parameter count is wrong or a cell is
+            // not a number. A query
             // REG(a, b; y) arrives as the groups ["a, b", " y"], which retreiveParams turns into
             // [["a","b"],["y"]].
             output.success = true;
@@ -572,6 +578,9 @@ namespace EXCEL_SQL
             {
                 // error did not contain only numers show message
                 MessageBox.Show("REG requires only numbers");
+                // return failure
+                output.success = false;
+                return output;
             }
             // create array with the energies
             double[] energies = new double[input.arr.GetLength(0) - ignoreHeader];
@@ -589,6 +598,9 @@ namespace EXCEL_SQL
             {
                 // error did not contain only numers show message
                 MessageBox.Show("REG requires only numbers");
+                // return failure
+                output.success = false;
+                return output;
             }
             // create model
             EXCEL_SQL.ML.LinearRegressionModel model = new EXCEL_SQL.ML.LinearRegressionModel();

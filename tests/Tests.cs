@@ -81,6 +81,7 @@ namespace Tests
             Assert.That(sheet.Cells[2, 1].IndentLevel, Is.EqualTo(2));
             Assert.That(sheet.Cells[2, 1].Font.Size, Is.EqualTo(14));
             Assert.That(sheet.Cells[2, 1].RowHeight, Is.EqualTo(20));
+            Assert.That(Cell(Run("SELECT name FROM [Sheet1$] WHERE age > 9999", false), 1, 1), Is.Null);
             Assert.That(messages, Is.Empty);
         }
 
@@ -136,13 +137,13 @@ namespace Tests
         {
             Workbook(new object[] { "a", "n" }, new object[] { 1, "x" }, new object[] { 2, "y" });
             Run("SELECT COR(a, n) FROM [Sheet1$]");
-            Assert.That(messages, Is.EqualTo(new[] { "The input table to COR can only contain numbers" }));
+            Assert.That(messages, Is.EqualTo(new[] { "The input table to COR can only contain numbers", "The Custom Function call was unsuccessfull." }));
         }
 
         [Test]
         public void ChinvWritesTheInverseAndRejectsAMatrixThatIsNotPositiveDefinite()
         {
-            Workbook(new object[] { "p", "q", "r", "s" }, new object[] { 4, 2, 1, 2 }, new object[] { 2, 3, 2, 1 });
+            Workbook(new object[] { "p", "q", "r", "s", "t" }, new object[] { 4, 2, 1, 2, "a" }, new object[] { 2, 3, 2, 1, "b" });
             Excel.Worksheet sheet = Run("SELECT CHINV(p, q) FROM [Sheet1$]");
             Assert.That(Cell(sheet, 1, 1), Is.EqualTo(0.375).Within(1e-12));
             Assert.That(Cell(sheet, 1, 2), Is.EqualTo(-0.25).Within(1e-12));
@@ -155,6 +156,10 @@ namespace Tests
             Assert.That(messages[1], Is.EqualTo("The Custom Function call was unsuccessfull."));
 
             messages.Clear();
+            Assert.That(Cell(Run("SELECT CHINV(p, t) FROM [Sheet1$]"), 1, 1), Is.Null);
+            Assert.That(messages[1], Is.EqualTo("The Custom Function call was unsuccessfull."));
+
+            messages.Clear();
             Assert.That(() => EXCEL_SQL.ML.Matrix.CholeskyInverse(new double[,] { { 2, 1 }, { 0, 2 } }), Throws.ArgumentException);
         }
 
@@ -162,7 +167,7 @@ namespace Tests
         public void RegWritesWeightsAndPredictions()
         {
             // y = 1, 2, 2 over x = 1, 2, 3: slope Sxy / Sxx = 1 / 2, intercept 5/3 - 2 * 1/2 = 2/3.
-            Workbook(new object[] { "x", "y" }, new object[] { 1, 1 }, new object[] { 2, 2 }, new object[] { 3, 2 });
+            Workbook(new object[] { "x", "y", "n" }, new object[] { 1, 1, "a" }, new object[] { 2, 2, "b" }, new object[] { 3, 2, "c" });
             Excel.Worksheet sheet = Run("SELECT REG(x; y) FROM [Sheet1$]");
             Assert.That(Cell(sheet, 1, 2), Is.EqualTo("X0"));
             Assert.That(Cell(sheet, 1, 5), Is.EqualTo("Y_REG"));
@@ -177,6 +182,14 @@ namespace Tests
 
             Run("SELECT REG(x, y) FROM [Sheet1$]");
             Assert.That(messages[0], Does.StartWith("REG expects two parameter."));
+
+            // A text column as a feature or as the target fails the call and writes nothing.
+            foreach (string call in new[] { "REG(n; y)", "REG(x; n)" })
+            {
+                messages.Clear();
+                Assert.That(Cell(Run("SELECT " + call + " FROM [Sheet1$]"), 1, 1), Is.Null);
+                Assert.That(messages, Is.EqualTo(new[] { "REG requires only numbers", "The Custom Function call was unsuccessfull." }));
+            }
         }
 
         [Test]
