@@ -22,7 +22,7 @@ namespace EXCEL_SQL
     class SQLWorker
     {
         public OleDbConnection connection;
-        public OleDbDataAdapter Reader;
+        public OleDbDataAdapter Adapter;
 
         private static void Main()
         {
@@ -299,21 +299,20 @@ namespace EXCEL_SQL
 
         public static void ApplyColumnFormats(Excel.Worksheet worksheet, string[] columnTypes, int rowCount, bool withHeaders)
         {
-            // Despite its name this is the first data row: row 2 with headers, so the header row
-            // keeps its own styling.
-            int endRow = withHeaders ? 2 : 1;
+            // The first data row: row 2 with headers, so the header row keeps its own styling.
+            int firstDataRow = withHeaders ? 2 : 1;
 
             for (int col = 1; col <= columnTypes.Length; col++)
             {
                 // rowCount is the length of the result list including any header row, so it equals
                 // the last sheet row; with headers and 3 data rows it is 4 and the range spans
                 // rows 2 to 4.
-                Excel.Range columnRange = worksheet.Range[worksheet.Cells[endRow, col], worksheet.Cells[rowCount, col]];
+                Excel.Range columnRange = worksheet.Range[worksheet.Cells[firstDataRow, col], worksheet.Cells[rowCount, col]];
 
                 switch (columnTypes[col - 1])
                 {
                     case "number":
-                        bool isAllDecimals = false;
+                        bool hasDecimals = false;
 
                         // Reads the values already written to the sheet, so this method must run
                         // after the result array has been placed.
@@ -325,12 +324,12 @@ namespace EXCEL_SQL
                             // places; a column with only whole numbers gets none.
                             if (value is double floatValue && floatValue % 1 != 0)
                             {
-                                isAllDecimals = true;
+                                hasDecimals = true;
                                 break;
                             }
                         }
 
-                        if (isAllDecimals)
+                        if (hasDecimals)
                         {
                             columnRange.NumberFormat = CurrentSettings.UseThousandSeparator ? "#,##0.00" : "0.00";
                         }
@@ -456,8 +455,8 @@ namespace EXCEL_SQL
                     if (withHeaders & transposeSelected)
                     {
                         resultRange.ClearFormats(); 
-                        Excel.Range firstColumn = worksheet.Rows[1];
-                        firstColumn.Font.Bold = false; // Fett deaktivieren
+                        Excel.Range firstRow = worksheet.Rows[1];
+                        firstRow.Font.Bold = false; // Fett deaktivieren
                     }
 
                     // The jagged list is passed with the header flag so that the header names are
