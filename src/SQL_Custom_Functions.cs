@@ -342,25 +342,25 @@ namespace EXCEL_SQL
             if (input.headers)
             {
                 // format header row
-                Microsoft.Office.Interop.Excel.Range headers = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1, 1], (input.worksheet as dynamic).Cells[1, length]];
+                Microsoft.Office.Interop.Excel.Range headers = input.worksheet.Range[input.worksheet.Cells[1, 1], input.worksheet.Cells[1, length]];
                 headers.Font.Bold = true;
                 headers.VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
                 headers.HorizontalAlignment = XlHAlign.xlHAlignCenter;
                 // format header column
-                Microsoft.Office.Interop.Excel.Range headers2 = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1, 1], (input.worksheet as dynamic).Cells[length, 1]];
-                headers2.Font.Bold = true;
-                headers2.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
-                headers2.VerticalAlignment = XlVAlign.xlVAlignCenter;
-                headers2.HorizontalAlignment = XlHAlign.xlHAlignCenter;
+                Microsoft.Office.Interop.Excel.Range headerColumn = input.worksheet.Range[input.worksheet.Cells[1, 1], input.worksheet.Cells[length, 1]];
+                headerColumn.Font.Bold = true;
+                headerColumn.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
+                headerColumn.VerticalAlignment = XlVAlign.xlVAlignCenter;
+                headerColumn.HorizontalAlignment = XlHAlign.xlHAlignCenter;
             }
             // write data to new worksheet
-            Microsoft.Office.Interop.Excel.Range table = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1, 1], (input.worksheet as dynamic).Cells[length, length]];
+            Microsoft.Office.Interop.Excel.Range table = input.worksheet.Range[input.worksheet.Cells[1, 1], input.worksheet.Cells[length, length]];
             // set_Value writes the whole 2D array in one call across a block that exactly matches
             // the array size, starting at A1. With headers, the corner [0,0] is never assigned, so
             // A1 stays empty.
             table.set_Value(Type.Missing, output.result);
             // Format results.
-            Microsoft.Office.Interop.Excel.Range results = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1 + ignoreHeader, 1 + ignoreHeader], (input.worksheet as dynamic).Cells[length, length]];
+            Microsoft.Office.Interop.Excel.Range results = input.worksheet.Range[input.worksheet.Cells[1 + ignoreHeader, 1 + ignoreHeader], input.worksheet.Cells[length, length]];
             // format as percentages
             results.NumberFormat = "0.00%";
             // move in by one
@@ -435,25 +435,25 @@ namespace EXCEL_SQL
             if (input.headers)
             {
                 //Format header row.
-                Microsoft.Office.Interop.Excel.Range headers = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1, 1], (input.worksheet as dynamic).Cells[1, length]];
+                Microsoft.Office.Interop.Excel.Range headers = input.worksheet.Range[input.worksheet.Cells[1, 1], input.worksheet.Cells[1, length]];
                 headers.Font.Bold = true;
                 headers.VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
                 headers.HorizontalAlignment = XlHAlign.xlHAlignCenter;
                 //Format header col.
-                Microsoft.Office.Interop.Excel.Range headers2 = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1, 1], (input.worksheet as dynamic).Cells[length, 1]];
-                headers2.Font.Bold = true;
-                headers2.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
-                headers2.VerticalAlignment = XlVAlign.xlVAlignCenter;
-                headers2.HorizontalAlignment = XlHAlign.xlHAlignCenter;
+                Microsoft.Office.Interop.Excel.Range headerColumn = input.worksheet.Range[input.worksheet.Cells[1, 1], input.worksheet.Cells[length, 1]];
+                headerColumn.Font.Bold = true;
+                headerColumn.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
+                headerColumn.VerticalAlignment = XlVAlign.xlVAlignCenter;
+                headerColumn.HorizontalAlignment = XlHAlign.xlHAlignCenter;
             }
             // Write data to worksheet
-            Microsoft.Office.Interop.Excel.Range table = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1, 1], (input.worksheet as dynamic).Cells[length, length]];
+            Microsoft.Office.Interop.Excel.Range table = input.worksheet.Range[input.worksheet.Cells[1, 1], input.worksheet.Cells[length, length]];
             // The layout is the same as COR's: the array is written from A1, and with headers, row
             // 1 and column A carry the names. The body uses a plain two-decimal format, since
             // covariances are not bounded to [-1, 1] the way correlations are.
             table.set_Value(Type.Missing, output.result);
             // Format results.
-            Microsoft.Office.Interop.Excel.Range results = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1 + ignoreHeader, 1 + ignoreHeader], (input.worksheet as dynamic).Cells[length, length]];
+            Microsoft.Office.Interop.Excel.Range results = input.worksheet.Range[input.worksheet.Cells[1 + ignoreHeader, 1 + ignoreHeader], input.worksheet.Cells[length, length]];
             // format with two decimals
             results.NumberFormat = "0.00";
             // move in by one
@@ -512,7 +512,7 @@ namespace EXCEL_SQL
                     }
                 }
                 //print result
-                Microsoft.Office.Interop.Excel.Range results = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1, 1], (input.worksheet as dynamic).Cells[choleskyDecomp.GetLength(0), choleskyDecomp.GetLength(1)]];
+                Microsoft.Office.Interop.Excel.Range results = input.worksheet.Range[input.worksheet.Cells[1, 1], input.worksheet.Cells[choleskyDecomp.GetLength(0), choleskyDecomp.GetLength(1)]];
                 results.set_Value(Type.Missing, output.result);
                 results.NumberFormat = "0.00";
                 results.HorizontalAlignment = CurrentSettings.CurrentNumericHorizontalAlignment;
@@ -647,7 +647,7 @@ namespace EXCEL_SQL
                 output.result[ignoreHeader, i + ignoreHeader] = model.weights[i];
             }
             // print weights
-            Microsoft.Office.Interop.Excel.Range weigths = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1 + ignoreHeader, 1 + ignoreHeader], (input.worksheet as dynamic).Cells[1 + ignoreHeader, model.weights.Length + ignoreHeader]];
+            Microsoft.Office.Interop.Excel.Range weigths = input.worksheet.Range[input.worksheet.Cells[1 + ignoreHeader, 1 + ignoreHeader], input.worksheet.Cells[1 + ignoreHeader, model.weights.Length + ignoreHeader]];
             // The weights cells lie in worksheet row 1 + ignoreHeader, one below the label row
             // when headers exist. They get a light gray fill to set them apart from the sample
             // rows.
@@ -666,26 +666,26 @@ namespace EXCEL_SQL
                 // appears on the sheet as A2, which the range below fills darker gray.
                 output.result[1, 0] = "WEIGHTS: ";
                 // fomrat first colmun as header colmuns of weights are one below because of the word weights.
-                Microsoft.Office.Interop.Excel.Range weights = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[2, 1], (input.worksheet as dynamic).Cells[2, 1]];
+                Microsoft.Office.Interop.Excel.Range weights = input.worksheet.Range[input.worksheet.Cells[2, 1], input.worksheet.Cells[2, 1]];
                 weights.Font.Bold = true;
                 weights.HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
                 weights.VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
                 weights.Interior.Color = ColorTranslator.ToOle(Color.Gray);
                 // format first row as header
-                Microsoft.Office.Interop.Excel.Range headers1 = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1, 1], (input.worksheet as dynamic).Cells[1, output.result.GetLength(1)]];
-                headers1.Font.Bold = true;
-                headers1.HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
-                headers1.VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
+                Microsoft.Office.Interop.Excel.Range headerRow = input.worksheet.Range[input.worksheet.Cells[1, 1], input.worksheet.Cells[1, output.result.GetLength(1)]];
+                headerRow.Font.Bold = true;
+                headerRow.HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                headerRow.VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
             }
             //print data.
-            Microsoft.Office.Interop.Excel.Range regData = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1, 1], (input.worksheet as dynamic).Cells[output.result.GetLength(0), output.result.GetLength(1)]];
+            Microsoft.Office.Interop.Excel.Range regData = input.worksheet.Range[input.worksheet.Cells[1, 1], input.worksheet.Cells[output.result.GetLength(0), output.result.GetLength(1)]];
             // All values, labels included, are written only now, after the formatting, in one
             // set_Value call over a block matching the result array exactly. Formats set earlier
             // stay on the cells.
             regData.set_Value(Type.Missing, output.result);
             // AutoFit runs after the write so that column widths follow the written contents.
             regData.Columns.AutoFit();
-            Microsoft.Office.Interop.Excel.Range allRest = (input.worksheet as dynamic).Range[(input.worksheet as dynamic).Cells[1 + ignoreHeader, 1 + ignoreHeader], (input.worksheet as dynamic).Cells[output.result.GetLength(0), output.result.GetLength(1)]];
+            Microsoft.Office.Interop.Excel.Range allRest = input.worksheet.Range[input.worksheet.Cells[1 + ignoreHeader, 1 + ignoreHeader], input.worksheet.Cells[output.result.GetLength(0), output.result.GetLength(1)]];
             // The numeric format and alignment cover everything below the header row and right of
             // the label column, including the weights row. With headers, column A, which holds
             // only the WEIGHTS label, is left unformatted.
