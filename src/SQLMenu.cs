@@ -26,9 +26,9 @@ namespace EXCEL_SQL
         {
             foreach (FontFamily font in System.Drawing.FontFamily.Families)
             {
-                RibbonDropDownItem sizeItem = Globals.Factory.GetRibbonFactory().CreateRibbonDropDownItem();
-                sizeItem.Label = font.Name;
-                generalFontBox.Items.Add(sizeItem);
+                RibbonDropDownItem fontItem = Globals.Factory.GetRibbonFactory().CreateRibbonDropDownItem();
+                fontItem.Label = font.Name;
+                generalFontBox.Items.Add(fontItem);
             }
 
             // These are only suggestions: the boxes are combo boxes, so a typed value still
@@ -48,9 +48,9 @@ namespace EXCEL_SQL
 
             foreach (int rowHeight in rowHeights)
             {
-                RibbonDropDownItem sizeItem = Globals.Factory.GetRibbonFactory().CreateRibbonDropDownItem();
-                sizeItem.Label = rowHeight.ToString();
-                generalRowHeightBox.Items.Add(sizeItem);
+                RibbonDropDownItem rowHeightItem = Globals.Factory.GetRibbonFactory().CreateRibbonDropDownItem();
+                rowHeightItem.Label = rowHeight.ToString();
+                generalRowHeightBox.Items.Add(rowHeightItem);
             }
         }
 
